@@ -1,0 +1,11 @@
+namespace MangedAddin.Tools
+{
+    public class DGNModelTool
+    {
+
+        public static void CreateNewModel()
+        {
+
+        }
+    }
+}
