@@ -40,6 +40,9 @@ namespace MangedAddin
 
         }
 
-        
+        public static void CreateProfileDrawing(string parametre)
+        {
+            MangedAddin.CreateProfileDrawing.InstallNewInstance();
+        }
     }
 }
