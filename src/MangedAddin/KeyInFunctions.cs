@@ -28,7 +28,7 @@ namespace MangedAddin
 
             for (int i = 0; i < SelectionSetManager.NumSelected()-1; ++i)
             {
-                SelectionSetManager.GetElement((uint)(i), ref el1, ref modelRef);
+                SelectionSetManager.GetElement((uint)i, ref el1, ref modelRef);
                 SelectionSetManager.GetElement((uint)(i+1), ref el2, ref modelRef);
                 System.Windows.Forms.MessageBox.Show(CaculateDis.GetTwoElDis(el1, el2, 100, 10000).ToString());
             }
